@@ -11,7 +11,6 @@ namespace selnovan
 
         [KSPField] public string Animation = "";
 
-        AudioClip tem;
         float tema = 1f;
         AudioSource aa = new AudioSource();
 
@@ -62,9 +61,8 @@ namespace selnovan
                             animState.enabled = true;
                         }
                     }
-                    tem = GameDatabase.Instance.GetAudioClip(this.SoundPath);
                     this.aa = base.gameObject.AddComponent<AudioSource>();
-                    this.aa.clip = this.tem;
+                    this.aa.clip = GameDatabase.Instance.GetAudioClip(this.SoundPath);
                     aa.Play();
                     aa.loop = true;
                     tema = 0f;
