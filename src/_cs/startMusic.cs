@@ -12,7 +12,7 @@ namespace selnovan
         [KSPField] public string Animation = "";
 
         float tema = 1f;
-        AudioSource aa = new AudioSource();
+        AudioSource sound = new AudioSource();
 
         public override void OnLoad(ConfigNode node)
         {
@@ -61,16 +61,16 @@ namespace selnovan
                             animState.enabled = true;
                         }
                     }
-                    this.aa = base.gameObject.AddComponent<AudioSource>();
-                    this.aa.clip = GameDatabase.Instance.GetAudioClip(this.SoundPath);
-                    aa.Play();
-                    aa.loop = true;
+                    this.sound = base.gameObject.AddComponent<AudioSource>();
+                    this.sound.clip = GameDatabase.Instance.GetAudioClip(this.SoundPath);
+                    sound.Play();
+                    sound.loop = true;
                     tema = 0f;
                     Events["StartMusic"].guiName = "stop music";
                 }
                 else
                 {
-                    if (this.aa.isPlaying)
+                    if (this.sound.isPlaying)
                     {
                         if (Animation != "")
                         {
@@ -81,7 +81,7 @@ namespace selnovan
                                 animState.enabled = false;
                             }
                         }
-                        this.aa.Stop();
+                        this.sound.Stop();
                     }
                     tema = 1f;
                     Events["StartMusic"].guiName = "playOP";
