@@ -11,7 +11,7 @@ namespace selnovan
 
         [KSPField] public string Animation = "";
 
-        float tema = 1f;
+        float stopped = 1f;
         AudioSource sound = new AudioSource();
 
         public override void OnLoad(ConfigNode node)
@@ -50,7 +50,7 @@ namespace selnovan
             }
             else
             {
-                if (tema == 1)
+                if (stopped == 1)
                 {
                     if (Animation != "")
                     {
@@ -65,7 +65,7 @@ namespace selnovan
                     this.sound.clip = GameDatabase.Instance.GetAudioClip(this.SoundPath);
                     sound.Play();
                     sound.loop = true;
-                    tema = 0f;
+                    stopped = 0f;
                     Events["StartMusic"].guiName = "stop music";
                 }
                 else
@@ -83,7 +83,7 @@ namespace selnovan
                         }
                         this.sound.Stop();
                     }
-                    tema = 1f;
+                    stopped = 1f;
                     Events["StartMusic"].guiName = "playOP";
                 }
             }
